@@ -1,0 +1,20 @@
+using UnityEngine;
+
+[System.Serializable]
+public class TimedObjectDestructorBullet : UnityEngine.MonoBehaviour
+{
+    public float timeOut;
+    public bool detachChildren;
+
+    public TimedObjectDestructorBullet()
+    {
+        timeOut = 1.0f;
+    }
+
+    /// <summary>
+    /// Children are not detached, so they are destroyed with it.
+    /// </summary>
+    public virtual void Awake() => Invoke("DestroyNow", timeOut);
+
+    public virtual void DestroyNow() => UnityEngine.Object.DestroyObject((UnityEngine.Object)((MonoBehaviour)this).gameObject);
+}
