@@ -1,9 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds a paused flag; Start does nothing.
+/// Holds the paused flag that Update (in the other part) flips with Escape; Start does nothing.
 /// </summary>
-public class Pause : MonoBehaviour {
+public partial class Pause : MonoBehaviour {
 	
 	private bool paused = false;
 	

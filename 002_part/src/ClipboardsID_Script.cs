@@ -20,6 +20,7 @@ public class ClipboardsID_Script : MonoBehaviour
 	public virtual void Start()
 	{
 		// A value of 2 marks the objective as ticked, so the clipboard is removed.
+		levelSaveString = Boo.Lang.Runtime.RuntimeServices.op_Addition("ItemNumber", clipBoardIDnumber);
 		if (PlayerPrefs.GetInt(levelSaveString) == 2)
 		{
 			Destroy(gameObject);

@@ -1,12 +1,10 @@
 using UnityEngine;
 
 [System.Serializable]
-public class Pause : MonoBehaviour
+public partial class Pause : MonoBehaviour
 {
 
     // Scipt to show quit button when paused with Escape
-
-    private bool paused;
 
     // Update is called once per frame
     public virtual void Update()
