@@ -109,6 +109,7 @@ namespace UnityEngine
         {
             destroyed = true;
             world.Remove(this);
+            transform.parent = null;
             foreach (var part in components) part.destroyed = true;
             foreach (var child in transform.children.ToList()) child.gameObject.Remove();
         }
