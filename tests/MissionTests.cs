@@ -95,7 +95,7 @@ public class MissionTests : Scene
         Assert.True(gun.reloadSound.audio.isPlaying);
         Assert.Equal(2, gun.reloadSound.audio.pitch);
 
-        Run(1);
+        Run(0.9375f);
         Assert.Equal(2, Shots());
         Host.Frame(1f / 16);
         Assert.Equal(3, Shots());
@@ -112,6 +112,40 @@ public class MissionTests : Scene
         Run(0.125f);
         Assert.Equal(4, Shots());
         Assert.Equal("2", Rounds("spawnPoint"));
+    }
+
+    [Fact]
+    public void ClipNeverRunsBelowEmptyNorRefillsTwice()
+    {
+        foreach (var (index, selected) in new[] { (0, "MachineGunSelected"), (2, "LaserGunSelected") })
+        {
+            Host.Clear();
+            dynamic gun = Mission(selected)[index];
+            gun.bulletsPerClip = 3;
+            Host.Frame(1f / 16);
+            Host.Hold("Fire1");
+            // A one-second hitch has four shots due and three rounds left.
+            Host.Frame(1);
+            Assert.Equal(3, Shots());
+            Run(0.875f);
+            Assert.Equal(3, Shots());
+            Run(0.25f);
+            Assert.Equal(4, Shots());
+
+            // r in the frame of a shot: the reload still holds fire for its full time.
+            Run(0.125f);
+            Host.Press("r");
+            Host.Frame(1f / 16);
+            Assert.Equal(5, Shots());
+            Run(0.875f);
+            Assert.Equal(5, Shots());
+
+            // r during the reload starts no second one that refills the clip later.
+            Host.Press("r");
+            Run(1.25f);
+            Assert.Equal(8, Shots());
+            Assert.Equal(0, gun.GetBulletsLeft());
+        }
     }
 
     [Fact]

@@ -48,7 +48,8 @@ public class LaserFire : MonoBehaviour {
 			Fire();
 		}
 		
-		if (Input.GetKeyDown("r"))
+		// A zero count means a reload is already running.
+		if (Input.GetKeyDown("r") && bulletsLeft != 0)
 		{
 			StartCoroutine(Reload());	
 		}
@@ -88,13 +89,7 @@ public class LaserFire : MonoBehaviour {
 		// push it along the gun's forward direction
 		bullet.rigidbody.AddForce(this.transform.forward * bulletSpeed);
 		
-		// keep the flare up for a moment
-		yield return new WaitForSeconds (0.02f);
-		
-		muzzleFlash.renderer.enabled = false;
-		muzzleLight.light.enabled = false;
-		
-		// The count drops only after the flare wait, not when the shot spawns.
+		// The count drops when the shot spawns, so the firing loop in Fire sees it.
 		bulletsLeft--;
 		
 		// empty clip reloads by itself
@@ -102,6 +97,12 @@ public class LaserFire : MonoBehaviour {
 		{
 			StartCoroutine(Reload());
 		}
+		
+		// keep the flare up for a moment
+		yield return new WaitForSeconds (0.02f);
+		
+		muzzleFlash.renderer.enabled = false;
+		muzzleLight.light.enabled = false;
 	}
 	
 	public IEnumerator Reload()

@@ -46,7 +46,8 @@ public class MissileFire : MonoBehaviour {
 			Fire();
 		}
 		
-		if (Input.GetKeyDown("r"))
+		// A zero count means a reload is already running.
+		if (Input.GetKeyDown("r") && bulletsLeft != 0)
 		{
 			StartCoroutine(Reload());	
 		}
@@ -83,6 +84,16 @@ public class MissileFire : MonoBehaviour {
 		// makes the bullet go forward no matter where the gun points it
 		bullet.rigidbody.AddForce(this.transform.forward * bulletSpeed);
 		
+		// removes a single bullet from the clip		
+		bulletsLeft--;
+		
+		// out of bullets?
+		if (bulletsLeft == 0)
+		{
+			// automatically reload
+			StartCoroutine(Reload());
+		}
+		
 		// Flare
 		muzzleFlash.renderer.enabled = true;
 		muzzleLight.light.enabled = true;
@@ -96,16 +107,6 @@ public class MissileFire : MonoBehaviour {
 		
 		//play sound
 		GameObject.Find("MissileSound").audio.Play();
-		
-		// removes a single bullet from the clip		
-		bulletsLeft--;
-		
-		// out of bullets?
-		if (bulletsLeft == 0)
-		{
-			// automatically reload
-			StartCoroutine(Reload());
-		}
 		
 	}
 	

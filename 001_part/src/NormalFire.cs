@@ -48,7 +48,8 @@ public class NormalFire : MonoBehaviour {
 			Fire();
 		}
 		
-		if (Input.GetKeyDown("r"))
+		// A zero count means a reload is already running.
+		if (Input.GetKeyDown("r") && bulletsLeft != 0)
 		{
 			StartCoroutine(Reload());	
 		}
@@ -73,7 +74,7 @@ public class NormalFire : MonoBehaviour {
 		// Keep firing until we used up the fire time);
 		while (nextFireTime < Time.time && bulletsLeft != 0)
 		{
-			// The round is subtracted inside FireOneShot only after its 0.02 second flash.
+			// FireOneShot takes the round off as the shot spawns, so this loop stops at an empty clip.
 			StartCoroutine(FireOneShot());
 			nextFireTime += fireRate;
 		}
@@ -88,6 +89,16 @@ public class NormalFire : MonoBehaviour {
 		// makes the bullet go forward no matter where the gun points it
 		bullet.rigidbody.AddForce(this.transform.forward * bulletSpeed);
 		
+		// removes a single bullet from the clip		
+		bulletsLeft--;
+		
+		// out of bullets?
+		if (bulletsLeft == 0)
+		{
+			// automatically reload
+			StartCoroutine(Reload());
+		}
+		
 		// Flare
 		muzzleFlash.renderer.enabled = true;
 		muzzleLight.light.enabled = true;
@@ -98,16 +109,6 @@ public class NormalFire : MonoBehaviour {
 		// Flare
 		muzzleFlash.renderer.enabled = false;
 		muzzleLight.light.enabled = false;
-		
-		// removes a single bullet from the clip		
-		bulletsLeft--;
-		
-		// out of bullets?
-		if (bulletsLeft == 0)
-		{
-			// automatically reload
-			StartCoroutine(Reload());
-		}
 		
 	}
 	
