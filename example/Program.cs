@@ -110,8 +110,8 @@ static class Program
     static void Send(string name, params string[] messages)
     {
         var go = Find(name);
-        foreach (var message in messages)
-            if (go != null) go.SendMessage(message);
+        if (go == null) return;
+        foreach (var message in messages) go.SendMessage(message);
     }
 
     static void Wait(float seconds, float frame)
