@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds the paused flag that Update (in the other part) flips with Escape; Start does nothing.
+/// Holds the paused flag that Update (in Pause.Update.cs) flips with Escape; Start does nothing.
 /// </summary>
 public partial class Pause : MonoBehaviour {
 	
