@@ -2,16 +2,16 @@ using System.Collections;
 using UnityEngine;
 
 [System.Serializable]
-public class ShieldGoOutTimer : UnityEngine.MonoBehaviour
+public class ShieldGoOutTimer : MonoBehaviour
 {
     public ShieldGoOutTimer()
     {
     }
 
-    public virtual System.Collections.IEnumerator Start()
+    public virtual IEnumerator Start()
     {
         // Waits in scaled time, so a zero time scale stalls the scene change.
-        yield return (object)new UnityEngine.WaitForSeconds(1.5f);
-        UnityEngine.Application.LoadLevel("Shield Go Out");
+        yield return new WaitForSeconds(1.5f);
+        Application.LoadLevel("Shield Go Out");
     }
 }

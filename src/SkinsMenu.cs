@@ -5,12 +5,12 @@ using UnityEngine;
 /// Alien, Astronaut and Recon. A missing pref reads as 0.
 /// </summary>
 [System.Serializable]
-public class SkinsMenu : UnityEngine.MonoBehaviour
+public class SkinsMenu : MonoBehaviour
 {
-    public UnityEngine.Texture reconTexture;
-    public UnityEngine.Texture astronautTexture;
-    public UnityEngine.Texture alienTexture;
-    public UnityEngine.Texture constructionTexture;
+    public Texture reconTexture;
+    public Texture astronautTexture;
+    public Texture alienTexture;
+    public Texture constructionTexture;
 
     public SkinsMenu()
     {
@@ -18,13 +18,13 @@ public class SkinsMenu : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        if (UnityEngine.PlayerPrefs.GetInt("ReconUnlocked") == 1)
-            UnityEngine.GameObject.Find("main_player_lorez").GetComponent<UnityEngine.Renderer>().material.mainTexture = reconTexture;
-        if (UnityEngine.PlayerPrefs.GetInt("AstronautUnlocked") == 1)
-            UnityEngine.GameObject.Find("main_player_lorez").GetComponent<UnityEngine.Renderer>().material.mainTexture = astronautTexture;
-        if (UnityEngine.PlayerPrefs.GetInt("AlienUnlocked") == 1)
-            UnityEngine.GameObject.Find("main_player_lorez").GetComponent<UnityEngine.Renderer>().material.mainTexture = alienTexture;
-        if (UnityEngine.PlayerPrefs.GetInt("ConstructionUnlocked") == 1)
-            UnityEngine.GameObject.Find("main_player_lorez").GetComponent<UnityEngine.Renderer>().material.mainTexture = constructionTexture;
+        if (PlayerPrefs.GetInt("ReconUnlocked") == 1)
+            GameObject.Find("main_player_lorez").GetComponent<Renderer>().material.mainTexture = reconTexture;
+        if (PlayerPrefs.GetInt("AstronautUnlocked") == 1)
+            GameObject.Find("main_player_lorez").GetComponent<Renderer>().material.mainTexture = astronautTexture;
+        if (PlayerPrefs.GetInt("AlienUnlocked") == 1)
+            GameObject.Find("main_player_lorez").GetComponent<Renderer>().material.mainTexture = alienTexture;
+        if (PlayerPrefs.GetInt("ConstructionUnlocked") == 1)
+            GameObject.Find("main_player_lorez").GetComponent<Renderer>().material.mainTexture = constructionTexture;
     }
 }

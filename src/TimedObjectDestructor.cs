@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class TimedObjectDestructor : UnityEngine.MonoBehaviour
+public class TimedObjectDestructor : MonoBehaviour
 {
     public float timeOut;
     public bool detachChildren;
@@ -20,8 +20,8 @@ public class TimedObjectDestructor : UnityEngine.MonoBehaviour
     {
         // Detaching lets children outlive this object.
         if (detachChildren)
-            ((MonoBehaviour)this).transform.DetachChildren();
+            transform.DetachChildren();
 
-        UnityEngine.Object.DestroyObject((UnityEngine.Object)((MonoBehaviour)this).gameObject);
+        DestroyObject(gameObject);
     }
 }

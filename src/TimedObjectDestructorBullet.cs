@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class TimedObjectDestructorBullet : UnityEngine.MonoBehaviour
+public class TimedObjectDestructorBullet : MonoBehaviour
 {
     public float timeOut;
     public bool detachChildren;
@@ -16,5 +16,5 @@ public class TimedObjectDestructorBullet : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void Awake() => Invoke("DestroyNow", timeOut);
 
-    public virtual void DestroyNow() => UnityEngine.Object.DestroyObject((UnityEngine.Object)((MonoBehaviour)this).gameObject);
+    public virtual void DestroyNow() => DestroyObject(gameObject);
 }

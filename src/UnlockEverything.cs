@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class UnlockEverything : UnityEngine.MonoBehaviour
+public class UnlockEverything : MonoBehaviour
 {
     public UnlockEverything()
     {
@@ -10,5 +10,5 @@ public class UnlockEverything : UnityEngine.MonoBehaviour
     /// <summary>
     /// Overwrites any saved TotalPoints with 10000 each time this object starts.
     /// </summary>
-    public virtual void Start() => UnityEngine.PlayerPrefs.SetInt("TotalPoints", 10000);
+    public virtual void Start() => PlayerPrefs.SetInt("TotalPoints", 10000);
 }

@@ -5,7 +5,7 @@ using Boo.Lang.Runtime;
 /// Picks one firing component from PlayerPrefs flags when the scene starts.
 /// </summary>
 [System.Serializable]
-public class WeaponDetection : UnityEngine.MonoBehaviour
+public class WeaponDetection : MonoBehaviour
 {
     public WeaponDetection()
     {
@@ -16,26 +16,26 @@ public class WeaponDetection : UnityEngine.MonoBehaviour
         // Each branch enables one weapon and disables the other two. If several flags are 1, the
         // later branch wins: laser over rocket over machine gun. With no flag set, all three keep
         // their scene state.
-        if (UnityEngine.PlayerPrefs.GetInt("MachineGunSelected") == 1)
+        if (PlayerPrefs.GetInt("MachineGunSelected") == 1)
         {
             // Components are looked up by name and enabled through the Boo runtime, so a renamed
             // script fails only at runtime.
-            RuntimeServices.SetProperty((object)UnityEngine.GameObject.Find("spawnPoint").GetComponent("NormalFire"), "enabled", (object)true);
-            RuntimeServices.SetProperty((object)UnityEngine.GameObject.Find("missileSpawnPoint").GetComponent("MissileFire"), "enabled", (object)false);
-            RuntimeServices.SetProperty((object)UnityEngine.GameObject.Find("laserSpawnPoint").GetComponent("LaserFire"), "enabled", (object)false);
+            RuntimeServices.SetProperty(GameObject.Find("spawnPoint").GetComponent("NormalFire"), "enabled", true);
+            RuntimeServices.SetProperty(GameObject.Find("missileSpawnPoint").GetComponent("MissileFire"), "enabled", false);
+            RuntimeServices.SetProperty(GameObject.Find("laserSpawnPoint").GetComponent("LaserFire"), "enabled", false);
 
         }
-        if (UnityEngine.PlayerPrefs.GetInt("RocketLauncherSelected") == 1)
+        if (PlayerPrefs.GetInt("RocketLauncherSelected") == 1)
         {
-            RuntimeServices.SetProperty((object)UnityEngine.GameObject.Find("missileSpawnPoint").GetComponent("MissileFire"), "enabled", (object)true);
-            RuntimeServices.SetProperty((object)UnityEngine.GameObject.Find("spawnPoint").GetComponent("NormalFire"), "enabled", (object)false);
-            RuntimeServices.SetProperty((object)UnityEngine.GameObject.Find("laserSpawnPoint").GetComponent("LaserFire"), "enabled", (object)false);
+            RuntimeServices.SetProperty(GameObject.Find("missileSpawnPoint").GetComponent("MissileFire"), "enabled", true);
+            RuntimeServices.SetProperty(GameObject.Find("spawnPoint").GetComponent("NormalFire"), "enabled", false);
+            RuntimeServices.SetProperty(GameObject.Find("laserSpawnPoint").GetComponent("LaserFire"), "enabled", false);
         }
-        if (UnityEngine.PlayerPrefs.GetInt("LaserGunSelected") == 1)
+        if (PlayerPrefs.GetInt("LaserGunSelected") == 1)
         {
-            RuntimeServices.SetProperty((object)UnityEngine.GameObject.Find("laserSpawnPoint").GetComponent("LaserFire"), "enabled", (object)true);
-            RuntimeServices.SetProperty((object)UnityEngine.GameObject.Find("missileSpawnPoint").GetComponent("MissileFire"), "enabled", (object)false);
-            RuntimeServices.SetProperty((object)UnityEngine.GameObject.Find("spawnPoint").GetComponent("NormalFire"), "enabled", (object)false);
+            RuntimeServices.SetProperty(GameObject.Find("laserSpawnPoint").GetComponent("LaserFire"), "enabled", true);
+            RuntimeServices.SetProperty(GameObject.Find("missileSpawnPoint").GetComponent("MissileFire"), "enabled", false);
+            RuntimeServices.SetProperty(GameObject.Find("spawnPoint").GetComponent("NormalFire"), "enabled", false);
         }
     }
 }
