@@ -3,9 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class Level1Button : MonoBehaviour
 {
-    public Level1Button()
-    {
-    }
     public virtual void OnMouseEnter()
     {
         // Hover feedback needs a collider on this object and an AudioSource for the hover sound.

@@ -3,9 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class Level2Button : MonoBehaviour
 {
-    public Level2Button()
-    {
-    }
     public virtual void Start()
     {
         // A missing key reads as 0, so the level stays locked until progress stores exactly 1.

@@ -4,10 +4,6 @@ using UnityEngine;
 [System.Serializable]
 public class ShieldGoOutTimer : MonoBehaviour
 {
-    public ShieldGoOutTimer()
-    {
-    }
-
     public virtual IEnumerator Start()
     {
         // Waits in scaled time, so a zero time scale stalls the scene change.

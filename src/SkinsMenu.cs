@@ -12,10 +12,6 @@ public class SkinsMenu : MonoBehaviour
     public Texture alienTexture;
     public Texture constructionTexture;
 
-    public SkinsMenu()
-    {
-    }
-
     public virtual void Update()
     {
         if (PlayerPrefs.GetInt("ReconUnlocked") == 1)

@@ -3,10 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class UnlockEverything : MonoBehaviour
 {
-    public UnlockEverything()
-    {
-    }
-
     /// <summary>
     /// Overwrites any saved TotalPoints with 10000 each time this object starts.
     /// </summary>

@@ -7,10 +7,6 @@ using Boo.Lang.Runtime;
 [System.Serializable]
 public class WeaponDetection : MonoBehaviour
 {
-    public WeaponDetection()
-    {
-    }
-
     public virtual void Start()
     {
         // Each branch enables one weapon and disables the other two. If several flags are 1, the
