@@ -21,14 +21,14 @@ public class LaserFire : MonoBehaviour {
 	// * private things ** \\ 
 	private int bulletsLeft;
 	private float nextFireTime;
-	private LaserFire machineGun;
+	private LaserFire laserGun;
 	
 	public void Awake() {
 		// flare starts hidden
 		muzzleFlash.renderer.enabled = false;
 		muzzleLight.light.enabled = false;
 		bulletsLeft = bulletsPerClip;
-		machineGun = GetComponentInChildren(typeof(LaserFire)) as LaserFire;
+		laserGun = GetComponentInChildren(typeof(LaserFire)) as LaserFire;
 	}
 	
 	public void Update () {
@@ -39,7 +39,7 @@ public class LaserFire : MonoBehaviour {
 		// Awake.
 		if (typeof(LaserFire) != null) 
 		{
-			bulletGUI.guiText.text = machineGun.GetBulletsLeft().ToString();
+			bulletGUI.guiText.text = laserGun.GetBulletsLeft().ToString();
 		}
 		
 		// Firing is allowed only while Time.timeScale is exactly 1.

@@ -27,9 +27,9 @@ public class MissileFire : MonoBehaviour {
 		muzzleLight.light.enabled = false;
 		bulletsLeft = bulletsPerClip;
 		// grabbing this script's own component
-		machineGun = GetComponentInChildren(typeof(MissileFire)) as MissileFire;
+		missileLauncher = GetComponentInChildren(typeof(MissileFire)) as MissileFire;
 	}
-	private MissileFire machineGun;
+	private MissileFire missileLauncher;
 	
 	public void Update () {
 		// rotate a muzzle flare, thats why theres a black square in the flash animation
@@ -37,7 +37,7 @@ public class MissileFire : MonoBehaviour {
 		
 		if (typeof(MissileFire) != null) 
 		{
-			bulletGUI.guiText.text = machineGun.GetBulletsLeft().ToString();
+			bulletGUI.guiText.text = missileLauncher.GetBulletsLeft().ToString();
 		}
 		
 		// GetButtonDown fires on the press only; holding does not repeat.
