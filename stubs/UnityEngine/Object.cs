@@ -81,8 +81,6 @@ namespace UnityEngine
             return Attach((Component)Activator.CreateInstance(componentType));
         }
 
-        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
-
         internal Component Attach(Component part)
         {
             part.gameObject = this;
